@@ -1,0 +1,162 @@
+using System;
+using System.Linq;
+using System.Reactive;
+using System.Reactive.Disposables;
+using System.Reactive.Linq;
+using System.Threading.Tasks;
+using Plugin.App.Models.Sms;
+using Plugin.App.Wpf.ViewModels;
+using Plugin.Sdk.Extensions;
+using Plugin.Sdk.Wpf.ViewModels;
+using ReactiveUI;
+using ReactiveUI.Fody.Helpers;
+using Resto.Front.Api;
+using Resto.Front.Api.Data.Orders;
+using Resto.Front.Api.Exceptions;
+using Serilog;
+using TimeSpan = System.TimeSpan;
+
+namespace Plugin.App.Wpf.Controls;
+
+public class AddProductButtonViewModel : ReactiveObject, IDisposable
+{
+    private readonly CompositeDisposable _disposables;
+    private readonly AddProductButton _view;
+    private readonly ILogger _logger;
+    [Reactive] public Plugin.App.Models.SailPlay.
+AddProductItem Product { get; set; }
+    /// <summary>
+    /// Инициализация <see cref="AddProductButtonViewModel"/>
+    /// </summary>
+    public AddProductButtonViewModel(AddProductButton view,
+        ILogger logger)
+    {
+        _view = view;
+        /// Комманда обработки добавления позиции
+        AddProductCommand = ReactiveCommand.CreateFromObservable(AddProduct);
+
+        var disposable = new CompositeDisposable();
+        disposable.Add(AddProductCommand.ThrownExceptions.Subscribe(ex =>
+        {
+
+        }));
+        _disposables = disposable;
+        _logger = logger;
+    }
+    
+    public ReactiveCommand<Unit, Unit> AddProductCommand { get; }
+    /// <summary>
+    /// Обработка добавления позиции в чек
+    /// </summary>
+    private IObservable<Unit> AddProduct()
+    {
+        return Observable.StartAsync(() =>
+        {
+            return Task.Factory.StartNew(() =>
+            {
+                if ((Product.Screen as AppRouterScreen)?.View is { } view)
+                {
+                    view.Dispatcher.Invoke(() =>
+                    {
+                        try
+                        {
+                            _logger?.Information("Начата попытка добавления продукта '" + Product?.Name + "'.");
+
+                            if (Product.Order == null)
+                                return;
+                            if (Product.OperationService == null)
+                                return;
+
+                            var product = Product.OperationService.GetProductById(productId: Product.Id);
+                            var guest = Product.Order.Guests.AsEnumerable().FirstOrDefault();
+
+                            var groupModifier =
+                                Product.OperationService.GetGroupModifiers(current: product, priceCategory: null);
+
+                            if (groupModifier.Any())
+                            {
+                                _logger?.Information("Для продукта '" + Product?.Name + "' есть модификаторы.");
+                                Product.ViewService.NavigateToModifyChangeDialog(
+                                    currentScreen: Product.Screen,
+                                    fromItem: Product, groupModifiers: groupModifier);
+                                return;
+                            }
+
+                            var modifier = Product.OperationService.GetSimpleModifiers(current: product, priceCategory: null);
+
+                            var editSession = Product.OperationService.CreateEditSession();
+                            var updatedOrder = Product.OperationService.GetOrderById(id: Product.Order.Id);
+
+                            var orderStub = editSession.AddOrderProductItem(
+                                amount: Decimal.One,
+                                product: product,
+                                order: updatedOrder,
+                                guest: guest,
+                                size: null,
+                                courseId: (OrderItemCourse)(-1),
+                                price: null);
+                            if (modifier != null && modifier.Any())
+                            {
+                                foreach (var mod in modifier)
+                                {
+                                    if (mod.MinimumAmount > 0)
+                                    {
+                                        _logger?.Debug(
+                                            "У продукта был обязательный SimpleModifier {Name}. Будет автоматически добавлен вместе " +
+                                            "с блюдом.", mod.Product.Name);
+                                        var parentModifiersForCurrentModifier =
+                                            Product.OperationService.GetGroupModifiers(
+                                                current: mod.Product, priceCategory: null);
+                                        var parentModifier = parentModifiersForCurrentModifier?.FirstOrDefault(x =>
+                                            x.Items.Any(a => a.Product.Id == mod.Product.Id));
+
+                                        editSession.AddOrderModifierItem(
+                                            amount: mod.DefaultAmount > mod.MinimumAmount
+                                                ? mod.DefaultAmount
+                                                : mod.MinimumAmount,
+                                            product: mod.Product,
+                                            groupStub: parentModifier?.ProductGroup,
+                                            orderStub: Product.Order,
+                                            parentStub: orderStub);
+                                    }
+                                }
+                            }
+
+                            Product.OperationService.SubmitChanges(session: editSession,
+                                credentials: Product.Credentials);
+
+                            _logger?.Information("Блюдо без модификаторов '" + product?.Name + "' было добавлено.");
+
+                            Product.OperationService.AddNotificationMessage(message: "Блюдо '" + product?.Name + "' было добавлено.");
+                        }
+                        catch (EntityNotFoundException ex)
+                        {
+                            _logger?.Error(
+                                "[ViewModel] When adding a gift item, no product was found with {ProductId}. Error: {ErrorMessage}",
+                                nameof(AddProductButtonViewModel),
+                                Product.Id, ex.Message);
+                            Product.OperationService.AddErrorMessage(message: "Не удалось добавить позицию.");
+                        }
+                        catch (ConstraintViolationException ex)
+                        {
+                            _logger?.Error(exception: ex, "[ViewModel] Не удалось добавить позицию.",
+                                nameof(AddProductButtonViewModel), ex.Message);
+                            Product.OperationService.AddErrorMessage(message: "Не удалось добавить позицию.");
+                        }
+                        catch (Exception e)
+                        {
+                            _logger?.Error(exception: e, "[ViewModel] Не удалось добавить позицию.",
+                                nameof(AddProductButtonViewModel), e.Message);
+                            Product.OperationService.AddErrorMessage(message: "Не удалось добавить позицию.");
+                        }
+                    });
+                }
+            });
+        }, RxApp.MainThreadScheduler);
+    }
+
+    public void Dispose()
+    {
+        _disposables?.Dispose();
+    }
+}
