@@ -4,6 +4,7 @@ using System.Reactive;
 using System.Reactive.Disposables;
 using System.Reactive.Linq;
 using System.Threading.Tasks;
+using Plugin.App.Models.SailPlay;
 using Plugin.App.Wpf.ViewModels;
 using ReactiveUI;
 using ReactiveUI.Fody.Helpers;
@@ -11,7 +12,6 @@ using Resto.Front.Api;
 using Resto.Front.Api.Data.Orders;
 using Resto.Front.Api.Exceptions;
 using Serilog;
-using TimeSpan = System.TimeSpan;
 
 namespace Plugin.App.Wpf.Controls;
 
@@ -20,8 +20,7 @@ public class AddProductButtonViewModel : ReactiveObject, IDisposable
     private readonly CompositeDisposable _disposables;
     private readonly AddProductButton _view;
     private readonly ILogger _logger;
-    [Reactive] public Plugin.App.Models.SailPlay.
-AddProductItem Product { get; set; }
+    [Reactive] public AddProductItem Product { get; set; }
     /// <summary>
     /// Инициализация <see cref="AddProductButtonViewModel"/>
     /// </summary>
