@@ -31,12 +31,10 @@ public class AddProductButtonViewModel : ReactiveObject, IDisposable
         /// Комманда обработки добавления позиции
         AddProductCommand = ReactiveCommand.CreateFromObservable(AddProduct);
 
-        var disposable = new CompositeDisposable();
-        disposable.Add(AddProductCommand.ThrownExceptions.Subscribe(ex =>
+        _disposables = new CompositeDisposable(AddProductCommand.ThrownExceptions.Subscribe(ex =>
         {
 
         }));
-        _disposables = disposable;
         _logger = logger;
     }
     
@@ -64,7 +62,7 @@ public class AddProductButtonViewModel : ReactiveObject, IDisposable
                                 return;
 
                             var product = Product.OperationService.GetProductById(productId: Product.Id);
-                            var guest = Product.Order.Guests.AsEnumerable().FirstOrDefault();
+                            var guest = Product.Order.Guests.FirstOrDefault();
 
                             var groupModifier =
                                 Product.OperationService.GetGroupModifiers(current: product, priceCategory: null);
