@@ -64,19 +64,19 @@ public class AddProductButtonViewModel : ReactiveObject, IDisposable
                             var product = Product.OperationService.GetProductById(productId: Product.Id);
                             var guest = Product.Order.Guests.FirstOrDefault();
 
-                            var groupModifier =
+                            var groupModifiers =
                                 Product.OperationService.GetGroupModifiers(current: product, priceCategory: null);
 
-                            if (groupModifier.Any())
+                            if (groupModifiers.Any())
                             {
                                 _logger?.Information("Для продукта '" + Product?.Name + "' есть модификаторы.");
                                 Product.ViewService.NavigateToModifyChangeDialog(
                                     currentScreen: Product.Screen,
-                                    fromItem: Product, groupModifiers: groupModifier);
+                                    fromItem: Product, groupModifiers: groupModifiers);
                                 return;
                             }
 
-                            var modifier = Product.OperationService.GetSimpleModifiers(current: product, priceCategory: null);
+                            var simpleModifiers = Product.OperationService.GetSimpleModifiers(current: product, priceCategory: null);
 
                             var editSession = Product.OperationService.CreateEditSession();
                             var updatedOrder = Product.OperationService.GetOrderById(id: Product.Order.Id);
@@ -89,9 +89,9 @@ public class AddProductButtonViewModel : ReactiveObject, IDisposable
                                 size: null,
                                 courseId: (OrderItemCourse)(-1),
                                 price: null);
-                            if (modifier != null && modifier.Any())
+                            if (simpleModifiers != null && simpleModifiers.Any())
                             {
-                                foreach (var mod in modifier)
+                                foreach (var mod in simpleModifiers)
                                 {
                                     if (mod.MinimumAmount > 0)
                                     {
